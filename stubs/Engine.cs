@@ -57,13 +57,7 @@ namespace UnityEngine
         /// </summary>
         public static void LoadLevel(int index)
         {
-            foreach (GameObject go in GameObject.scene.ToArray())
-            {
-                if (!go.persistent)
-                {
-                    GameObject.scene.Remove(go);
-                }
-            }
+            GameObject.scene.RemoveAll(go => !go.persistent);
             SceneManager.activeIndex = index;
             Host.sceneLoader(index);
         }
