@@ -90,7 +90,6 @@ namespace UnityEngine
 
             GameObject.scene.RemoveAll(doomed.Contains);
             doomed.Clear();
-            coroutines.RemoveAll(coroutine => !Loaded(coroutine.owner));
         }
 
         /// <summary>
