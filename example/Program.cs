@@ -57,6 +57,9 @@ public static class Program {
                 case "hit":
                     Host.Collide(Find(argument, 0), Find(argument, 1));
                     break;
+                case "leave":
+                    Host.Separate(Find(argument, 0), Find(argument, 1));
+                    break;
                 case "enter":
                     Host.TriggerEnter(Find(argument, 0), Find(argument, 1));
                     break;

@@ -15,6 +15,7 @@ public class jackControl : MonoBehaviour {
     private bool facingRight;
     private bool isJumping;
     private bool isGrounded;
+    private int groundContacts;
 
     public float delayDoubleJump;
 
@@ -80,27 +81,27 @@ public class jackControl : MonoBehaviour {
         // LeftControl goes down sets it true.
         resetValues();
 
-        // Once isDead is set, movement keys no longer change speed, but speed keeps whatever value
-        // it had.
-        if (Input.GetKeyDown(KeyCode.A) && !isDead)
+        // Once isDead is set, movement keys no longer change speed; death itself sets it to 0.
+        // Releasing one direction while the other is still held moves the held way.
+        if ((Input.GetKeyDown(KeyCode.A) || Input.GetKeyUp(KeyCode.D) && Input.GetKey(KeyCode.A)) && !isDead)
         {
             jackAnimator.SetInteger("state", 1);
             speed = -speedX;
         }
-        else if(Input.GetKeyUp(KeyCode.A) && !isDead)
+        else if(Input.GetKeyUp(KeyCode.A) && !Input.GetKey(KeyCode.D) && !isDead)
         {
             jackAnimator.SetInteger("state", 0);
             speed = 0;
         }
        
 
-        if (Input.GetKeyDown(KeyCode.D) && !isDead)
+        if ((Input.GetKeyDown(KeyCode.D) || Input.GetKeyUp(KeyCode.A) && Input.GetKey(KeyCode.D)) && !isDead)
         {
             jackAnimator.SetInteger("state", 1);
             speed = speedX;
 
         }
-        else if(Input.GetKeyUp(KeyCode.D) && !isDead)
+        else if(Input.GetKeyUp(KeyCode.D) && !Input.GetKey(KeyCode.A) && !isDead)
         {
             jackAnimator.SetInteger("state", 0);
             speed = 0;
@@ -117,8 +118,8 @@ public class jackControl : MonoBehaviour {
         }
         
 
-        // Jumping needs isGrounded, which is only set again on touching a "ground" collider; this
-        // prevents jumping in mid-air.
+        // Jumping needs isGrounded, which is only set again on touching a "ground" collider and is
+        // cleared on leaving the last one; this prevents jumping in mid-air.
         if (Input.GetKeyDown(KeyCode.Space) && isGrounded && !isDead)
         {
             jump();
@@ -131,18 +132,24 @@ public class jackControl : MonoBehaviour {
 
 	}
     /// <summary>
-    /// Handlers for the on-screen buttons; unlike the keyboard path, they do not check isDead.
+    /// Handlers for the on-screen buttons; like the keyboard path, they do nothing once isDead.
     /// </summary>
     public void moveLeft()
     {
-        jackAnimator.SetInteger("state", 1);
-        speed = -speedX;
+        if (!isDead)
+        {
+            jackAnimator.SetInteger("state", 1);
+            speed = -speedX;
+        }
     }
 
     public void moveRight()
     {
-        jackAnimator.SetInteger("state", 1);
-        speed = speedX;
+        if (!isDead)
+        {
+            jackAnimator.SetInteger("state", 1);
+            speed = speedX;
+        }
     }
 
     public void jackJump()
@@ -169,8 +176,11 @@ public class jackControl : MonoBehaviour {
 
     public void stopMovemet()
     {
-        jackAnimator.SetInteger("state", 0);
-        speed = 0;
+        if (!isDead)
+        {
+            jackAnimator.SetInteger("state", 0);
+            speed = 0;
+        }
     }
     /// <summary>
     /// Hides the speedX field; speed already carries ±speedX, so while not sliding the horizontal
@@ -235,6 +245,7 @@ public class jackControl : MonoBehaviour {
 
         if (fuckThis.gameObject.tag == "ground")
         {
+            groundContacts++;
             isGrounded = true;
             isJumping = false;
             jackAnimator.SetInteger("state", 0);
@@ -243,6 +254,7 @@ public class jackControl : MonoBehaviour {
         if (fuckThis.gameObject.name == "horizontal boundary")
         {
             isDead = true;
+            speed = 0;
             jackAnimator.SetInteger("state", 3);
             death.startDeath();
             
@@ -251,6 +263,7 @@ public class jackControl : MonoBehaviour {
         if(fuckThis.gameObject.name == "Skeleton1" || fuckThis.gameObject.name == "Skeleton2")
         {
             isDead = true;
+            speed = 0;
             jackAnimator.SetInteger("state", 3);
 
             // The two freeze lines together leave rotation frozen.
@@ -271,6 +284,7 @@ public class jackControl : MonoBehaviour {
         if (fuckThis.gameObject.tag == "fallingTrap")
         {
             isDead = true;
+            speed = 0;
             rigid2d.constraints = RigidbodyConstraints2D.FreezeRotation;
             jackAnimator.SetInteger("state", 3);
             death.startDeath();
@@ -295,6 +309,18 @@ public class jackControl : MonoBehaviour {
             rigid2d.AddForce(-transform.up * 5000);   
         } 
 
+    }
+
+    /// <summary>
+    /// Leaving the last "ground" collider touched, as on walking off a ledge, leaves the player in
+    /// the air; crossing from one ground piece onto the next keeps isGrounded.
+    /// </summary>
+    void OnCollisionExit2D(Collision2D left)
+    {
+        if (left.gameObject.tag == "ground" && --groundContacts == 0)
+        {
+            isGrounded = false;
+        }
     }
 
     /// <summary>

@@ -27,6 +27,11 @@ namespace UnityEngine
         internal static HashSet<KeyCode> down = new HashSet<KeyCode>();
         internal static HashSet<KeyCode> up = new HashSet<KeyCode>();
 
+        public static bool GetKey(KeyCode key)
+        {
+            return held.Contains(key);
+        }
+
         public static bool GetKeyDown(KeyCode key)
         {
             return down.Contains(key);

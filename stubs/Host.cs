@@ -92,11 +92,21 @@ namespace UnityEngine
             doomed.Clear();
         }
 
-        /// <summary>
-        /// A collision needs an enabled, non-trigger collider on each object whose pair is not
-        /// ignored; then both objects' scripts get OnCollisionEnter2D with the other.
-        /// </summary>
         public static void Collide(GameObject a, GameObject b)
+        {
+            Contact(a, b, "OnCollisionEnter2D");
+        }
+
+        public static void Separate(GameObject a, GameObject b)
+        {
+            Contact(a, b, "OnCollisionExit2D");
+        }
+
+        /// <summary>
+        /// A collision, or its end, needs an enabled, non-trigger collider on each object whose
+        /// pair is not ignored; then both objects' scripts get the message with the other.
+        /// </summary>
+        static void Contact(GameObject a, GameObject b, string message)
         {
             var pairs = from ca in a.GetComponents<Collider2D>()
                         from cb in b.GetComponents<Collider2D>()
@@ -104,8 +114,8 @@ namespace UnityEngine
                         select ca;
             if (pairs.Any())
             {
-                SendAll(a, "OnCollisionEnter2D", new Collision2D { gameObject = b });
-                SendAll(b, "OnCollisionEnter2D", new Collision2D { gameObject = a });
+                SendAll(a, message, new Collision2D { gameObject = b });
+                SendAll(b, message, new Collision2D { gameObject = a });
             }
         }
 

@@ -119,6 +119,8 @@ public class JobTests {
         Run("up A", "down Space", "wait 0.04");
         Assert.Equal(0, body.velocity.x);
         Assert.Equal(0, body.velocity.y);
+        Run("up Space", "hit jack, ground", "leave jack, ground", "down Space", "wait 0.04");
+        Assert.Equal(0, body.velocity.y);
         Run("up Space", "hit jack, ground", "wait 0.02", "down Space", "wait 0.04");
         Assert.Equal(10, body.velocity.y);
         Assert.Equal(2, animator.GetInteger("state"));
