@@ -17,7 +17,7 @@ public class hidingTrap : MonoBehaviour {
 		
 	}
 
-    void OnCollisionEnter2D(Collision2D fuckThis)
+    void OnCollisionEnter2D(Collision2D other)
     {
         rend.enabled = true;
     }

@@ -239,11 +239,11 @@ public class jackControl : MonoBehaviour {
     /// Dispatches on the other object's tag or exact name, so renaming scene objects changes which
     /// traps and deaths happen.
     /// </summary>
-    void OnCollisionEnter2D(Collision2D fuckThis) {
+    void OnCollisionEnter2D(Collision2D other) {
 
        
 
-        if (fuckThis.gameObject.tag == "ground")
+        if (other.gameObject.tag == "ground")
         {
             groundContacts++;
             isGrounded = true;
@@ -251,7 +251,7 @@ public class jackControl : MonoBehaviour {
             jackAnimator.SetInteger("state", 0);
         }
 
-        if (fuckThis.gameObject.name == "horizontal boundary")
+        if (other.gameObject.name == "horizontal boundary")
         {
             isDead = true;
             speed = 0;
@@ -260,7 +260,7 @@ public class jackControl : MonoBehaviour {
             
         }
 
-        if(fuckThis.gameObject.name == "Skeleton1" || fuckThis.gameObject.name == "Skeleton2")
+        if(other.gameObject.name == "Skeleton1" || other.gameObject.name == "Skeleton2")
         {
             isDead = true;
             speed = 0;
@@ -274,14 +274,14 @@ public class jackControl : MonoBehaviour {
         }
 
         // Landing on "Tile (32)" drops all three falling floors.
-        if(fuckThis.gameObject.name == "Tile (32)")
+        if(other.gameObject.name == "Tile (32)")
         {
             ff.allahuAkbar();
             ff2.allahuAkbar();
             ff3.allahuAkbar();
         }
 
-        if (fuckThis.gameObject.tag == "fallingTrap")
+        if (other.gameObject.tag == "fallingTrap")
         {
             isDead = true;
             speed = 0;
@@ -291,7 +291,7 @@ public class jackControl : MonoBehaviour {
         }
 
         // Landing on "Tile (18)" turns on all five hidden trap colliders.
-        if(fuckThis.gameObject.name == "Tile (18)")
+        if(other.gameObject.name == "Tile (18)")
         {
             eC.startTrap();
             eC1.startTrap();
@@ -302,7 +302,7 @@ public class jackControl : MonoBehaviour {
 
         // If the hit object's centre lies above the player, a strong downward force pushes the
         // player back down.
-        Vector3 forceDirection = (fuckThis.gameObject.transform.position - gameObject.transform.position).normalized;
+        Vector3 forceDirection = (other.gameObject.transform.position - gameObject.transform.position).normalized;
 
         if(forceDirection.y > 0)
         {
@@ -315,9 +315,9 @@ public class jackControl : MonoBehaviour {
     /// Leaving the last "ground" collider touched, as on walking off a ledge, leaves the player in
     /// the air; crossing from one ground piece onto the next keeps isGrounded.
     /// </summary>
-    void OnCollisionExit2D(Collision2D left)
+    void OnCollisionExit2D(Collision2D other)
     {
-        if (left.gameObject.tag == "ground" && --groundContacts == 0)
+        if (other.gameObject.tag == "ground" && --groundContacts == 0)
         {
             isGrounded = false;
         }
