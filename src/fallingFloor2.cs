@@ -24,7 +24,7 @@ public class fallingFloor2 : MonoBehaviour {
     /// </summary>
     public void allahuAkbar()
     {
-        StartCoroutine(respawnDelay());
+        StartCoroutine(dropDelay());
     }
 
     void OnCollisionEnter2D(Collision2D other)
@@ -40,7 +40,7 @@ public class fallingFloor2 : MonoBehaviour {
     /// <summary>
     /// After 0.3 s the body gets gravity; rotation stays frozen so the tile falls flat.
     /// </summary>
-    IEnumerator respawnDelay() 
+    IEnumerator dropDelay() 
     {
         yield return new WaitForSeconds(0.3f);
         rigid2d.isKinematic = false;

@@ -26,7 +26,7 @@ public class fallingFloor3 : MonoBehaviour {
     public void allahuAkbar()
     {
         rigid2d.isKinematic = false;
-        StartCoroutine(respawnDelay());
+        StartCoroutine(dropDelay());
     }
 
     /// <summary>
@@ -44,7 +44,7 @@ public class fallingFloor3 : MonoBehaviour {
     /// <summary>
     /// Until this runs, the body can rotate while it falls.
     /// </summary>
-    IEnumerator respawnDelay() 
+    IEnumerator dropDelay() 
     {
         yield return new WaitForSeconds(0.3f);
         rigid2d.isKinematic = false;
