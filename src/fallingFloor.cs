@@ -22,7 +22,7 @@ public class fallingFloor : MonoBehaviour {
     /// <summary>
     /// Drops the floor after a delay, which gives the player a moment to react.
     /// </summary>
-    public void allahuAkbar()
+    public void dropFloor()
     {
         StartCoroutine(dropDelay());
     }

@@ -22,7 +22,7 @@ public class fallingFloor2 : MonoBehaviour {
     /// <summary>
     /// Drops the floor after the 0.3 s coroutine below.
     /// </summary>
-    public void allahuAkbar()
+    public void dropFloor()
     {
         StartCoroutine(dropDelay());
     }

@@ -23,7 +23,7 @@ public class fallingFloor3 : MonoBehaviour {
     /// Gravity applies immediately; the coroutine re-applies the same flag and also freezes
     /// rotation 0.3 s later.
     /// </summary>
-    public void allahuAkbar()
+    public void dropFloor()
     {
         rigid2d.isKinematic = false;
         StartCoroutine(dropDelay());

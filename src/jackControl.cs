@@ -276,9 +276,9 @@ public class jackControl : MonoBehaviour {
         // Landing on "Tile (32)" drops all three falling floors.
         if(other.gameObject.name == "Tile (32)")
         {
-            ff.allahuAkbar();
-            ff2.allahuAkbar();
-            ff3.allahuAkbar();
+            ff.dropFloor();
+            ff2.dropFloor();
+            ff3.dropFloor();
         }
 
         if (other.gameObject.tag == "fallingTrap")
