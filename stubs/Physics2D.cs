@@ -1,5 +1,6 @@
 // A plain stand-in for the Unity engine: bodies and colliders hold their settings; nothing is
-// simulated, and the host reports contacts (Host.Collide, Host.TriggerEnter, Host.TriggerExit).
+// simulated, and the host reports contacts (Host.Collide, Host.Separate, Host.TriggerEnter,
+// Host.TriggerExit).
 using System.Collections.Generic;
 
 namespace UnityEngine
